@@ -724,8 +724,8 @@ namespace PlanDemoApplication
             // unchecked, so the mode is set from whichever is checked now. The DB plan then copies
             // the Array plan's mode, so both always match.
             if (radioButton1.Checked) PlanControlArray1.ObjectSelectMode = ObjectSelectMode.None;
-            if (radioButton2.Checked) PlanControlArray1.ObjectSelectMode = ObjectSelectMode.Single;
-            if (radioButton3.Checked) PlanControlArray1.ObjectSelectMode = ObjectSelectMode.Multi;
+            if (radioButton2.Checked) PlanControlArray1.ObjectSelectMode = ObjectSelectMode.SingleSelect;
+            if (radioButton3.Checked) PlanControlArray1.ObjectSelectMode = ObjectSelectMode.MultiSelect;
 
             PlanControlDB1.ObjectSelectMode = PlanControlArray1.ObjectSelectMode;
         }
