@@ -54,8 +54,6 @@ namespace Galrivia.Plan
 		/// <param name="capacity">Initialcapacity.</param>
 		public PlanLayer(int capacity) : base(capacity)
 		{
-			// The collection constructor below leaves Visible and Enabled false and Id and
-			// Bookmark null.
 			Visible = true;
 			Enabled = true;
 			Id ="";
@@ -69,17 +67,22 @@ namespace Galrivia.Plan
 		/// </summary>
 		/// <param name="c">Collection with these elements.</param>
 		public PlanLayer(System.Collections.ICollection c) : base(c)
-		{}
+		{
+			Visible = true;
+			Enabled = true;
+			Id ="";
+			Bookmark="";
+		}
 
 		/// <summary>
-		/// Orders by descending SortOrder. With this at 1 and other at 3 the result is 2, so Sort
-		/// places the higher value first. Non-layers compare equal.
+		/// Orders by descending SortOrder. With this at 1 and other at 3 the result is positive, so
+		/// Sort places the higher value first. Non-layers compare equal.
 		/// </summary>
 		public virtual int CompareTo(object other)
 		{
 			if (other is PlanLayer)
 			{
-				return ((PlanLayer)other).SortOrder - this.SortOrder;
+				return ((PlanLayer)other).SortOrder.CompareTo(this.SortOrder);
 			}
 			return 0;
 		}

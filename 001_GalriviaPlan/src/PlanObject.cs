@@ -96,9 +96,8 @@ namespace Galrivia.Plan
         public virtual int CompareTo(object other)
         {
             // Sorts in descending SortOrder, so a larger SortOrder comes first; equal values
-            // compare as 0. The subtraction can overflow when the two values are far apart, e.g.
-            // int.MaxValue minus a negative number, flipping the sign.
-            if (other is PlanObject) return ((PlanObject)other).SortOrder - this.SortOrder;
+            // compare as 0.
+            if (other is PlanObject) return ((PlanObject)other).SortOrder.CompareTo(this.SortOrder);
             // Any non-PlanObject, including null, compares as equal rather than throwing.
             return 0;
         }
