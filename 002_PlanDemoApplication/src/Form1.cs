@@ -68,6 +68,9 @@ namespace PlanDemoApplication
             // The extra column is added before the grid binds, so the grid shows it and the
             // painting code can read DEMO_COLUMN.
             PlanControlDB1.dataSet.Tables["T_OBJECT"].Columns.Add(dataColumnDemo);
+            // Rows come from "Add object": under Mono a grid that also offers a row of its own for
+            // adding shows the last added row as that empty one.
+            dataGridViewObject.AllowUserToAddRows = false;
             dataGridViewObject.DataSource = PlanControlDB1.dataSet.Tables["T_OBJECT"];
             groupBoxArrayCaption();
             groupBoxDBCaption();

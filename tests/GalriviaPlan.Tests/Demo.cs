@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Galrivia.Plan;
@@ -11,8 +12,8 @@ using Xunit;
 namespace GalriviaPlan.Tests
 {
     /// <summary>
-    /// The demo's Form1 shown as its start shows it, with what a user does to it: clicks,
-    /// typing, mouse on a plan, and what the screen then shows.
+    /// The demo's Form1 shown as its start shows it, with what a user does to it: clicks, the
+    /// mouse on a plan, Ctrl, the answer to a dialog, and what the screen then shows.
     /// </summary>
     sealed class Demo : IDisposable
     {
@@ -33,11 +34,33 @@ namespace GalriviaPlan.Tests
 
         public PlanControlDB DB { get { return Get<PlanControlDB>("PlanControlDB1"); } }
 
+        public string Log { get { return string.Join("\n", Get<ListBox>("listBoxEventLog").Items.Cast<object>()); } }
+
         public void Click(string theName)
         {
             Control c = Get<Control>(theName);
             c.GetType().GetMethod("PerformClick").Invoke(c, null);
             Application.DoEvents();
+        }
+
+        /// <summary>
+        /// Clicks theName; theAnswer gets the modal dialog that this opens and must close it.
+        /// </summary>
+        public void Click(string theName, Action<Form> theAnswer)
+        {
+            bool answered = false;
+            EventHandler anIdle = delegate
+            {
+                Form aDialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != Form && f.Visible);
+                if (answered || aDialog == null)
+                    return;
+                answered = true;
+                theAnswer(aDialog);
+            };
+            Application.Idle += anIdle;
+            try { Click(theName); }
+            finally { Application.Idle -= anIdle; }
+            Assert.True(answered);
         }
 
         public static PictureBox Plan(PlanControl thePlan)
@@ -56,10 +79,45 @@ namespace GalriviaPlan.Tests
             return b;
         }
 
+        public static int Pixel(PlanControl thePlan, int theX, int theY)
+        {
+            using (Bitmap b = Shot(thePlan))
+                return b.GetPixel(theX, theY).ToArgb();
+        }
+
+        /// <summary>
+        /// The left button goes down at theFrom, moves on to theTo and is released there; points
+        /// are pixels of the plan on the screen.
+        /// </summary>
+        public static void Drag(PlanControl thePlan, Point theFrom, Point theTo)
+        {
+            Mouse(thePlan, "Down", MouseButtons.Left, theFrom);
+            if (theTo != theFrom)
+                Mouse(thePlan, "Move", MouseButtons.Left, theTo);
+            Mouse(thePlan, "Up", MouseButtons.Left, theTo);
+        }
+
+        public static void ClickAt(PlanControl thePlan, Rectangle theObject)
+        {
+            Point aCenter = new Point(theObject.X + theObject.Width / 2, theObject.Y + theObject.Height / 2);
+            Drag(thePlan, aCenter, aCenter);
+        }
+
         public static void Mouse(PlanControl thePlan, string theEvent, MouseButtons theButton, Point thePixel)
         {
             typeof(Control).GetMethod("OnMouse" + theEvent, BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(Plan(thePlan), new object[] { new MouseEventArgs(theButton, 1, thePixel.X, thePixel.Y, 0) });
+        }
+
+        /// <summary>
+        /// Holds or releases Ctrl as Mono's X11 driver records it for Control.ModifierKeys.
+        /// </summary>
+        public static void Ctrl(bool theDown)
+        {
+            const BindingFlags all = BindingFlags.NonPublic | BindingFlags.Static | BindingFlags.Instance;
+            object aKeyboard = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUIX11").GetField("Keyboard", all).GetValue(null);
+            byte[] aTable = (byte[])aKeyboard.GetType().GetField("key_state_table", all).GetValue(aKeyboard);
+            aTable[(int)Keys.ControlKey] = (byte)(theDown ? 0x80 : 0);
         }
 
         public void Dispose()
