@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Reflection;
@@ -61,6 +62,27 @@ namespace GalriviaPlan.Tests
             try { Click(theName); }
             finally { Application.Idle -= anIdle; }
             Assert.True(answered);
+        }
+
+        /// <summary>
+        /// Adds an object with the plan's "Add object" button and puts it at theX, theY.
+        /// </summary>
+        public Rectangle Add(PlanControl thePlan, int theX, int theY)
+        {
+            if (thePlan == Array)
+            {
+                Click("buttonAdd");
+                PlanLayer aCells = Array.getLayer("CELL");
+                ((PlanObject)aCells[aCells.Count - 1]).Rect = new Rectangle(theX, theY, 20, 20);
+            }
+            else
+            {
+                Click("buttonAddDB");
+                DataTable aTable = DB.dataTableObject;
+                aTable.Rows[aTable.Rows.Count - 1]["X"] = theX;
+                aTable.Rows[aTable.Rows.Count - 1]["Y"] = theY;
+            }
+            return new Rectangle(theX, theY, 20, 20);
         }
 
         public static PictureBox Plan(PlanControl thePlan)
