@@ -52,7 +52,7 @@ namespace GalriviaPlan.Tests
             bool answered = false;
             EventHandler anIdle = delegate
             {
-                Form aDialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != Form && f.Visible);
+                Form aDialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible);
                 if (answered || aDialog == null)
                     return;
                 answered = true;
