@@ -346,13 +346,14 @@ namespace Galrivia.Plan
         private bool painting = false;
 
         /// <summary>
-        /// Repaints the plan at once. Calls made while the plan is painted, such as the list
-        /// changes of PlanControlDB's views, are ignored.
+        /// Marks the plan for repainting, so that a view filter set by the caller holds until it
+        /// is done. Calls made while the plan is painted, such as the list changes of
+        /// PlanControlDB's views, are ignored.
         /// </summary>
         public override void Refresh()
         {
             if (!painting)
-                pictureBox.Refresh();
+                pictureBox.Invalidate();
         }
 
         /// <summary>

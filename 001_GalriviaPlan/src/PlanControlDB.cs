@@ -696,7 +696,7 @@ namespace Galrivia.Plan
 
 		private void dataViewLayer_ListChanged(object sender, System.ComponentModel.ListChangedEventArgs e)
 		{
-			// Refresh repaints synchronously on every list change while autoRefresh is set.
+			// Refresh marks the plan for repainting on every list change while autoRefresh is set.
 			if (autoRefresh)
 				this.Refresh();
 		}

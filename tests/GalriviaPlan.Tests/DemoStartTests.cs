@@ -93,12 +93,15 @@ namespace GalriviaPlan.Tests
 
                 EditInGrid(d, "X", 300);
                 EditInGrid(d, "Y", 200);
+                Application.DoEvents();
                 Assert.NotEqual(0, aPaints);
                 Assert.Equal(Black, Demo.Pixel(d.DB, 300, 210));
 
                 d.Get<CheckBox>("checkBoxAutoRefreshDB").Checked = false;
+                Application.DoEvents();
                 aPaints = 0;
                 EditInGrid(d, "W", 40);
+                Application.DoEvents();
                 Assert.Equal(0, aPaints);
                 d.Click("buttonRefersh");
                 Assert.NotEqual(0, aPaints);
