@@ -181,6 +181,7 @@ namespace Galrivia.Plan
                 if (value == null)
                     value = new ArrayList();
                 selectedObjects = value;
+                Refresh();
             }
         }
 

@@ -46,7 +46,11 @@ namespace GalriviaPlan.Tests
                 Assert.Equal(Black, Demo.Pixel(d.Array, anObject.Rect.X, anObject.Rect.Y + 10));
 
                 Demo.ClickAt(d.Array, anObject.Rect);
+                Application.DoEvents();
+                int aPaints = 0;
+                d.Array.Painting += delegate { aPaints++; };
                 d.Click("buttonDeleteSelected");
+                Assert.NotEqual(0, aPaints);
                 Assert.Equal("Galrivia.Plan.PlanControlArray Objects:1", d.Get<GroupBox>("groupBoxArray").Text);
                 Assert.False(aCells.Contains(anObject));
             }
