@@ -517,7 +517,7 @@ namespace Galrivia.Plan
 				foreach (DataRowView vObject in this.dataViewObject)
 				{
 					// Rows that already hold the value are left alone, which avoids a row change
-					// and, with AutoRefresh, a redraw for each of them.
+					// and, with AutoRefresh, a call to Refresh for each of them.
 					if (!theSelected.Equals((bool)vObject["SELECTED"]))
 						vObject["SELECTED"] = (object)theSelected;
 				}
@@ -596,7 +596,7 @@ namespace Galrivia.Plan
 			if (theDataRow != null)
 			{
 				// The double columns receive the int values. Each assignment is its own row change
-				// and, with AutoRefresh, its own redraw.
+				// and, with AutoRefresh, its own call to Refresh.
 				theDataRow["X"] = (object)theRectangle.Left;
 				theDataRow["Y"] = (object)theRectangle.Top;
 				theDataRow["W"] = (object)theRectangle.Width;
