@@ -22,8 +22,8 @@ namespace Galrivia.Plan
             else
             {
                 // Size is truncated the same way as in the key, so the cached font matches its
-                // key.
-                Font theZoomedFont = new Font(theFont.FontFamily, (int)(theFont.Size * theZoom), theFont.Style);
+                // key. A Font needs a positive size, so sizes below one give 1.
+                Font theZoomedFont = new Font(theFont.FontFamily, Math.Max(1, (int)(theFont.Size * theZoom)), theFont.Style);
                 ZoomedFontHash.Add(theKey, theZoomedFont);
                 return theZoomedFont;
             }

@@ -191,6 +191,10 @@ namespace GalriviaPlan.Tests
                 Assert.True(Shows(d.DB, aDBRect, Color.Blue));
                 Assert.True(Shows(d.DB, aDBRect, Color.Red));
                 Assert.False(Shows(d.DB, aDBRect, Color.Black));
+                // The text's font is zoomed below one point.
+                d.Get<NumericUpDown>("numericUpDown1").Value = 0.1m;
+                Assert.True(Shows(d.DB, new Rectangle(aDBRect.X / 10, aDBRect.Y / 10, 2, 2), Color.Blue));
+                d.Get<NumericUpDown>("numericUpDown1").Value = 1;
 
                 d.Click("radioButtonExternalPaintingDB_2");
                 Assert.False(Shows(d.DB, aDBRect, Color.Blue));
