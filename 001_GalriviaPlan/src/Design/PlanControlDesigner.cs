@@ -23,7 +23,7 @@ namespace Galrivia.Plan.Design
 
         protected override void PostFilterProperties(IDictionary properties)
         {
-            base.PreFilterProperties(properties);
+            base.PostFilterProperties(properties);
             properties.Remove("BackColor");
             properties.Remove("BackgroundImage");
             properties.Remove("ForeColor");
