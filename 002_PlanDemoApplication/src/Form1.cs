@@ -800,8 +800,8 @@ namespace PlanDemoApplication
                 Rectangle theDestinationRectangle = new Rectangle(0, 0, theControl.pictureBox1.Size.Width, theControl.pictureBox1.Size.Height);
                 // Draws into the picture box's bitmap through a Graphics made from it. An empty
                 // clip rectangle is passed since nothing is painting on screen.
-                using (PaintEventArgs theImage = new PaintEventArgs(Graphics.FromImage(theControl.pictureBox1.Image),
-                           Rectangle.Empty))
+                using (Graphics theGraphics = Graphics.FromImage(theControl.pictureBox1.Image))
+                using (PaintEventArgs theImage = new PaintEventArgs(theGraphics, Rectangle.Empty))
                 {
                     planControl.Draw(theImage, theDestinationRectangle, theRectangle);
                 }
@@ -813,30 +813,32 @@ namespace PlanDemoApplication
         private void buttonSaveToFile_Click(object sender, EventArgs e)
         {
             //Create an instance of a SaveFileDialog.
-            SaveFileDialog theDialog = new SaveFileDialog();
-            // The chosen extension is only part of the file name given to saveGraphicsToFile. The
-            // filter index is not read.
-            theDialog.Filter = "Image Files (*.GIF)|*.GIF|Image Files (*.JPG)|*.JPG|Image Files (*.BMP)|*.BMP|All files (*.*)|*.*";
-            if (theDialog.ShowDialog() != DialogResult.OK)
-                return;
+            using (SaveFileDialog theDialog = new SaveFileDialog())
+            {
+                // The chosen extension is only part of the file name given to saveGraphicsToFile.
+                // The filter index is not read.
+                theDialog.Filter = "Image Files (*.GIF)|*.GIF|Image Files (*.JPG)|*.JPG|Image Files (*.BMP)|*.BMP|All files (*.*)|*.*";
+                if (theDialog.ShowDialog() != DialogResult.OK)
+                    return;
             
-            PlanControl planControl;
-            if (sender == buttonSaveToFile)
-                planControl = PlanControlArray1;
-            else
-                planControl = PlanControlDB1;
+                PlanControl planControl;
+                if (sender == buttonSaveToFile)
+                    planControl = PlanControlArray1;
+                else
+                    planControl = PlanControlDB1;
             
-            try {
-                // The wait cursor is put back in finally, even when saving throws.
-                Cursor.Current = Cursors.WaitCursor;
-                // copying ...
-                Rectangle theRectangle = planControl.SelectedRectangle;
-                if (theRectangle.IsEmpty)
-                    theRectangle = new Rectangle(0, 0, planControl.getActualWidth(), planControl.getActualHeight());
-                planControl.saveGraphicsToFile(theDialog.FileName, theRectangle);
-            }
-            finally {
-                Cursor.Current = Cursors.Default;
+                try {
+                    // The wait cursor is put back in finally, even when saving throws.
+                    Cursor.Current = Cursors.WaitCursor;
+                    // copying ...
+                    Rectangle theRectangle = planControl.SelectedRectangle;
+                    if (theRectangle.IsEmpty)
+                        theRectangle = new Rectangle(0, 0, planControl.getActualWidth(), planControl.getActualHeight());
+                    planControl.saveGraphicsToFile(theDialog.FileName, theRectangle);
+                }
+                finally {
+                    Cursor.Current = Cursors.Default;
+                }
             }
         }
         //-------------------------------------------
