@@ -124,13 +124,13 @@ namespace Galrivia.Plan
                         {
                         // A fresh CancelEventArgs is made per object, so a Cancel set by a handler
                         // applies only to that object and never carries over to the next one.
-                        CancelEventArgs anArgs1 = new System.ComponentModel.CancelEventArgs(false);
+                        CancelEventArgs anArgs = new System.ComponentModel.CancelEventArgs(false);
 
-                        this.objectPainting(this, aLayer, aObject, theZoom, e, anArgs1);
+                        this.objectPainting(this, aLayer, aObject, theZoom, e, anArgs);
 
                         // When a handler cancels, Draw is skipped and ObjectPainted is not raised
                         // for this object.
-                        if (anArgs1.Cancel) continue;
+                        if (anArgs.Cancel) continue;
                         }
 
                     aObject.Draw(e, theZoom);
@@ -259,12 +259,12 @@ namespace Galrivia.Plan
 
                         if (anObject.Selected)
                             {
-                            Rectangle aRect1 = getRectangleForObject(anObject);
-                            Rectangle aRect2 = getActualClientRectangle();
+                            Rectangle anObjectRect = getRectangleForObject(anObject);
+                            Rectangle aClientRect = getActualClientRectangle();
                             // If the selected object lies entirely outside the visible client
                             // area, findPoint is called with its top-left corner.
-                            if (Rectangle.Intersect(aRect1, aRect2) == Rectangle.Empty)
-                                findPoint(aRect1.X, aRect1.Y);
+                            if (Rectangle.Intersect(anObjectRect, aClientRect) == Rectangle.Empty)
+                                findPoint(anObjectRect.X, anObjectRect.Y);
 
                             }
 

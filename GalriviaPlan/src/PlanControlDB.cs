@@ -71,11 +71,10 @@ namespace Galrivia.Plan
 		/// </summary>
 		protected bool autoRefresh = false;
 		/// <summary>
-		/// n holds the ObjectPainting handlers and o the ObjectPainted handlers. Both are filled
-		/// only through the event accessors below.
+		/// Filled only through the event accessors below.
 		/// </summary>
-		private PlanControlDB.ObjectPaintingEventHandler n = null;			//Paintingevent
-		private PlanControlDB.ObjectPaintedEventHandler o = null;			//Paintedevent
+		private PlanControlDB.ObjectPaintingEventHandler objectPainting = null;			//Paintingevent
+		private PlanControlDB.ObjectPaintedEventHandler objectPainted = null;			//Paintedevent
 
 		/// <summary>
 		/// Simple init.
@@ -376,14 +375,14 @@ namespace Galrivia.Plan
 			if (!e.ClipRectangle.IntersectsWith(vObjectRect)) return;
 
 			//implementation of paintingevents
-			if (n != null)
+			if (objectPainting != null)
 			{
 				
 				// A fresh argument per object, so a cancel affects only this object.
 				System.ComponentModel.CancelEventArgs vE = new System.ComponentModel.CancelEventArgs(false);
 				// All handlers share vE, so the value of Cancel after the last handler runs
 				// decides. A cancelled object gets no fill, no border and no ObjectPainted call.
-				n(this, theDataRow, theZoom, e, vE);
+				objectPainting(this, theDataRow, theZoom, e, vE);
 		
 				if( vE.Cancel == true )
 				{
@@ -403,11 +402,11 @@ namespace Galrivia.Plan
 			e.Graphics.DrawRectangle(Pens.Black, vObjectRect);
 
 			//implementation of painted-events
-			if(o != null)
+			if(objectPainted != null)
 			{
 				// Runs only for objects that were not cancelled, after the default fill and
 				// border.
-				o(this, theDataRow, theZoom, e); 
+				objectPainted(this, theDataRow, theZoom, e); 
 			}
 		}
 
@@ -519,7 +518,7 @@ namespace Galrivia.Plan
 					// Rows that already hold the value are left alone, which avoids a row change
 					// and, with AutoRefresh, a call to Refresh for each of them.
 					if (!theSelected.Equals((bool)vObject["SELECTED"]))
-						vObject["SELECTED"] = (object)theSelected;
+						vObject["SELECTED"] = theSelected;
 				}
 			}
 		}
@@ -549,7 +548,7 @@ namespace Galrivia.Plan
 						if (theDeselectOthers)
 							setAllSelected(false);
 
-						theDataRow["SELECTED"] = (object)theSelected;
+						theDataRow["SELECTED"] = theSelected;
 
 						if (theSelected)
 						{
@@ -597,10 +596,10 @@ namespace Galrivia.Plan
 			{
 				// The double columns receive the int values. Each assignment is its own row change
 				// and, with AutoRefresh, its own call to Refresh.
-				theDataRow["X"] = (object)theRectangle.Left;
-				theDataRow["Y"] = (object)theRectangle.Top;
-				theDataRow["W"] = (object)theRectangle.Width;
-				theDataRow["H"] = (object)theRectangle.Height;
+				theDataRow["X"] = theRectangle.Left;
+				theDataRow["Y"] = theRectangle.Top;
+				theDataRow["W"] = theRectangle.Width;
+				theDataRow["H"] = theRectangle.Height;
 			}
 		}
 
@@ -663,13 +662,13 @@ namespace Galrivia.Plan
 			{
 				// Synchronized makes add and remove lock on this control, so concurrent
 				// subscriptions cannot lose a handler.
-				n += value;
+				objectPainting += value;
 
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)] 
 			remove
 			{
-				n -= value;
+				objectPainting -= value;
 			}
 		}
 
@@ -684,13 +683,13 @@ namespace Galrivia.Plan
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)] 
 			add
 			{
-				o += value;
+				objectPainted += value;
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)] 
 
 			remove
 			{
-				o -= value;
+				objectPainted -= value;
 			}
 		}
 

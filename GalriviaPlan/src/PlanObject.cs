@@ -87,8 +87,8 @@ namespace Galrivia.Plan
             Rect=theRectangle;
         }
 
-        public PlanObject(string theId, int theLeft, int theTop, int theWeidth, int theHeight): 
-            this(theId, new Rectangle(theLeft, theTop, theWeidth, theHeight))
+        public PlanObject(string theId, int theLeft, int theTop, int theWidth, int theHeight): 
+            this(theId, new Rectangle(theLeft, theTop, theWidth, theHeight))
         {
              
         }
@@ -130,8 +130,7 @@ namespace Galrivia.Plan
                 e.Graphics.FillRectangle(GlSelectedBrush, zoomedrect);
             // GlBorderPen and GlSelectedBrush are static, so changing them affects every plan
             // object; they are shared stock objects and must not be disposed here.
-            Pen p = GlBorderPen;
-            e.Graphics.DrawRectangle(p, zoomedrect);
+            e.Graphics.DrawRectangle(GlBorderPen, zoomedrect);
         }
         /// <summary>
         /// 绘图

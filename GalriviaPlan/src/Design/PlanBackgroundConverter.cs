@@ -94,8 +94,7 @@ namespace Galrivia.Plan.Design
 		{
 			// Returns the same PlanBackground properties for every value, filtered by the given
 			// attributes, so the property grid can expand the value.
-			PropertyDescriptorCollection propertyDescriptors = TypeDescriptor.GetProperties(typeof(PlanBackground), attributes);
-			return propertyDescriptors;
+			return TypeDescriptor.GetProperties(typeof(PlanBackground), attributes);
 		}
 	} 
 }

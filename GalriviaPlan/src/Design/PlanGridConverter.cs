@@ -115,8 +115,7 @@ namespace Galrivia.Plan.Design
 			{
 			// The properties come from the PlanGrid type rather than from value, so the
 			// sub-properties shown are the same for every instance.
-			PropertyDescriptorCollection aCollection = TypeDescriptor.GetProperties(typeof(PlanGrid), attributes);
-			return aCollection;
+			return TypeDescriptor.GetProperties(typeof(PlanGrid), attributes);
 			}
 
 		}
