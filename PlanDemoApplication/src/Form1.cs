@@ -16,13 +16,13 @@ namespace PlanDemoApplication
 	{
 		private System.Windows.Forms.Label label1;
 		private System.Windows.Forms.Button buttonAdd;
-		private System.Windows.Forms.GroupBox groupBox1;
-		private System.Windows.Forms.RadioButton radioButton3;
-		private System.Windows.Forms.RadioButton radioButton2;
-		private System.Windows.Forms.RadioButton radioButton1;
+		private System.Windows.Forms.GroupBox groupBoxSelectMode;
+		private System.Windows.Forms.RadioButton radioButtonMultiSelect;
+		private System.Windows.Forms.RadioButton radioButtonSingleSelect;
+		private System.Windows.Forms.RadioButton radioButtonSelectNone;
 		private System.Windows.Forms.CheckBox checkBoxGridAlign;
-		private System.Windows.Forms.CheckBox checkBox2;
-		private System.Windows.Forms.NumericUpDown numericUpDown1;
+		private System.Windows.Forms.CheckBox checkBoxReadOnly;
+		private System.Windows.Forms.NumericUpDown numericUpDownZoom;
 		private System.Windows.Forms.GroupBox groupBoxGrid;
 		private System.Windows.Forms.CheckBox checkBoxGridVisible;
 		private System.Windows.Forms.NumericUpDown numericUpDownGridY;
@@ -40,7 +40,7 @@ namespace PlanDemoApplication
 		private DataGridView dataGridViewObject;
 		private GroupBox groupBoxDB;
 		private CheckBox checkBoxAutoRefreshDB;
-		private Button buttonRefersh;
+		private Button buttonRefresh;
 		private Button buttonDeleteSelectedDB;
 		private GroupBox groupBoxArray;
 		private GroupBox groupBoxCommon;
@@ -94,13 +94,13 @@ namespace PlanDemoApplication
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Form1));
             this.label1 = new System.Windows.Forms.Label();
             this.buttonAdd = new System.Windows.Forms.Button();
-            this.groupBox1 = new System.Windows.Forms.GroupBox();
-            this.radioButton2 = new System.Windows.Forms.RadioButton();
-            this.radioButton1 = new System.Windows.Forms.RadioButton();
-            this.radioButton3 = new System.Windows.Forms.RadioButton();
-            this.checkBox2 = new System.Windows.Forms.CheckBox();
+            this.groupBoxSelectMode = new System.Windows.Forms.GroupBox();
+            this.radioButtonSingleSelect = new System.Windows.Forms.RadioButton();
+            this.radioButtonSelectNone = new System.Windows.Forms.RadioButton();
+            this.radioButtonMultiSelect = new System.Windows.Forms.RadioButton();
+            this.checkBoxReadOnly = new System.Windows.Forms.CheckBox();
             this.checkBoxGridAlign = new System.Windows.Forms.CheckBox();
-            this.numericUpDown1 = new System.Windows.Forms.NumericUpDown();
+            this.numericUpDownZoom = new System.Windows.Forms.NumericUpDown();
             this.groupBoxGrid = new System.Windows.Forms.GroupBox();
             this.numericUpDownGridY = new System.Windows.Forms.NumericUpDown();
             this.label4 = new System.Windows.Forms.Label();
@@ -125,7 +125,7 @@ namespace PlanDemoApplication
             this.buttonDeleteSelectedDB = new System.Windows.Forms.Button();
             this.PlanControlDB1 = new Galrivia.Plan.PlanControlDB();
             this.checkBoxAutoRefreshDB = new System.Windows.Forms.CheckBox();
-            this.buttonRefersh = new System.Windows.Forms.Button();
+            this.buttonRefresh = new System.Windows.Forms.Button();
             this.groupBoxArray = new System.Windows.Forms.GroupBox();
             this.radioButtonExternalPainting = new System.Windows.Forms.RadioButton();
             this.radioButtonInternalPainting = new System.Windows.Forms.RadioButton();
@@ -135,8 +135,8 @@ namespace PlanDemoApplication
             this.groupBoxCommon = new System.Windows.Forms.GroupBox();
             this.dataColumnDemo = new System.Data.DataColumn();
             this.imageList1 = new System.Windows.Forms.ImageList(this.components);
-            this.groupBox1.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.numericUpDown1)).BeginInit();
+            this.groupBoxSelectMode.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.numericUpDownZoom)).BeginInit();
             this.groupBoxGrid.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.numericUpDownGridY)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.numericUpDownGridX)).BeginInit();
@@ -166,63 +166,63 @@ namespace PlanDemoApplication
             this.buttonAdd.UseVisualStyleBackColor = true;
             this.buttonAdd.Click += new System.EventHandler(this.buttonAdd_Click);
             // 
-            // groupBox1
+            // groupBoxSelectMode
             // 
-            this.groupBox1.Controls.Add(this.radioButton2);
-            this.groupBox1.Controls.Add(this.radioButton1);
-            this.groupBox1.Controls.Add(this.radioButton3);
-            this.groupBox1.Location = new System.Drawing.Point(9, 46);
-            this.groupBox1.Name = "groupBox1";
-            this.groupBox1.Size = new System.Drawing.Size(175, 96);
-            this.groupBox1.TabIndex = 11;
-            this.groupBox1.TabStop = false;
-            this.groupBox1.Text = "Selecting mode";
+            this.groupBoxSelectMode.Controls.Add(this.radioButtonSingleSelect);
+            this.groupBoxSelectMode.Controls.Add(this.radioButtonSelectNone);
+            this.groupBoxSelectMode.Controls.Add(this.radioButtonMultiSelect);
+            this.groupBoxSelectMode.Location = new System.Drawing.Point(9, 46);
+            this.groupBoxSelectMode.Name = "groupBoxSelectMode";
+            this.groupBoxSelectMode.Size = new System.Drawing.Size(175, 96);
+            this.groupBoxSelectMode.TabIndex = 11;
+            this.groupBoxSelectMode.TabStop = false;
+            this.groupBoxSelectMode.Text = "Selecting mode";
             // 
-            // radioButton2
+            // radioButtonSingleSelect
             // 
-            this.radioButton2.AutoSize = true;
-            this.radioButton2.Checked = true;
-            this.radioButton2.Location = new System.Drawing.Point(9, 44);
-            this.radioButton2.Name = "radioButton2";
-            this.radioButton2.Size = new System.Drawing.Size(97, 17);
-            this.radioButton2.TabIndex = 1;
-            this.radioButton2.TabStop = true;
-            this.radioButton2.Text = "Single selected";
-            this.radioButton2.UseVisualStyleBackColor = true;
-            this.radioButton2.CheckedChanged += new System.EventHandler(this.radioButton1_CheckedChanged);
+            this.radioButtonSingleSelect.AutoSize = true;
+            this.radioButtonSingleSelect.Checked = true;
+            this.radioButtonSingleSelect.Location = new System.Drawing.Point(9, 44);
+            this.radioButtonSingleSelect.Name = "radioButtonSingleSelect";
+            this.radioButtonSingleSelect.Size = new System.Drawing.Size(97, 17);
+            this.radioButtonSingleSelect.TabIndex = 1;
+            this.radioButtonSingleSelect.TabStop = true;
+            this.radioButtonSingleSelect.Text = "Single selected";
+            this.radioButtonSingleSelect.UseVisualStyleBackColor = true;
+            this.radioButtonSingleSelect.CheckedChanged += new System.EventHandler(this.radioButtonSelectMode_CheckedChanged);
             // 
-            // radioButton1
+            // radioButtonSelectNone
             // 
-            this.radioButton1.AutoSize = true;
-            this.radioButton1.Location = new System.Drawing.Point(9, 23);
-            this.radioButton1.Name = "radioButton1";
-            this.radioButton1.Size = new System.Drawing.Size(51, 17);
-            this.radioButton1.TabIndex = 0;
-            this.radioButton1.Text = "None";
-            this.radioButton1.UseVisualStyleBackColor = true;
-            this.radioButton1.CheckedChanged += new System.EventHandler(this.radioButton1_CheckedChanged);
+            this.radioButtonSelectNone.AutoSize = true;
+            this.radioButtonSelectNone.Location = new System.Drawing.Point(9, 23);
+            this.radioButtonSelectNone.Name = "radioButtonSelectNone";
+            this.radioButtonSelectNone.Size = new System.Drawing.Size(51, 17);
+            this.radioButtonSelectNone.TabIndex = 0;
+            this.radioButtonSelectNone.Text = "None";
+            this.radioButtonSelectNone.UseVisualStyleBackColor = true;
+            this.radioButtonSelectNone.CheckedChanged += new System.EventHandler(this.radioButtonSelectMode_CheckedChanged);
             // 
-            // radioButton3
+            // radioButtonMultiSelect
             // 
-            this.radioButton3.AutoSize = true;
-            this.radioButton3.Location = new System.Drawing.Point(9, 67);
-            this.radioButton3.Name = "radioButton3";
-            this.radioButton3.Size = new System.Drawing.Size(152, 17);
-            this.radioButton3.TabIndex = 2;
-            this.radioButton3.Text = "Multi selected (Mouse+Ctrl)";
-            this.radioButton3.UseVisualStyleBackColor = true;
-            this.radioButton3.CheckedChanged += new System.EventHandler(this.radioButton1_CheckedChanged);
+            this.radioButtonMultiSelect.AutoSize = true;
+            this.radioButtonMultiSelect.Location = new System.Drawing.Point(9, 67);
+            this.radioButtonMultiSelect.Name = "radioButtonMultiSelect";
+            this.radioButtonMultiSelect.Size = new System.Drawing.Size(152, 17);
+            this.radioButtonMultiSelect.TabIndex = 2;
+            this.radioButtonMultiSelect.Text = "Multi selected (Mouse+Ctrl)";
+            this.radioButtonMultiSelect.UseVisualStyleBackColor = true;
+            this.radioButtonMultiSelect.CheckedChanged += new System.EventHandler(this.radioButtonSelectMode_CheckedChanged);
             // 
-            // checkBox2
+            // checkBoxReadOnly
             // 
-            this.checkBox2.AutoSize = true;
-            this.checkBox2.Location = new System.Drawing.Point(18, 148);
-            this.checkBox2.Name = "checkBox2";
-            this.checkBox2.Size = new System.Drawing.Size(73, 17);
-            this.checkBox2.TabIndex = 14;
-            this.checkBox2.Text = "ReadOnly";
-            this.checkBox2.UseVisualStyleBackColor = true;
-            this.checkBox2.CheckedChanged += new System.EventHandler(this.checkBox2_CheckedChanged);
+            this.checkBoxReadOnly.AutoSize = true;
+            this.checkBoxReadOnly.Location = new System.Drawing.Point(18, 148);
+            this.checkBoxReadOnly.Name = "checkBoxReadOnly";
+            this.checkBoxReadOnly.Size = new System.Drawing.Size(73, 17);
+            this.checkBoxReadOnly.TabIndex = 14;
+            this.checkBoxReadOnly.Text = "ReadOnly";
+            this.checkBoxReadOnly.UseVisualStyleBackColor = true;
+            this.checkBoxReadOnly.CheckedChanged += new System.EventHandler(this.checkBoxReadOnly_CheckedChanged);
             // 
             // checkBoxGridAlign
             // 
@@ -233,26 +233,26 @@ namespace PlanDemoApplication
             this.checkBoxGridAlign.TabIndex = 12;
             this.checkBoxGridAlign.Text = "Align to grid";
             this.checkBoxGridAlign.UseVisualStyleBackColor = true;
-            this.checkBoxGridAlign.CheckedChanged += new System.EventHandler(this.checkBox1_CheckedChanged_1);
+            this.checkBoxGridAlign.CheckedChanged += new System.EventHandler(this.checkBoxGridAlign_CheckedChanged);
             // 
-            // numericUpDown1
+            // numericUpDownZoom
             // 
-            this.numericUpDown1.DecimalPlaces = 1;
-            this.numericUpDown1.Increment = new decimal(new int[] {
+            this.numericUpDownZoom.DecimalPlaces = 1;
+            this.numericUpDownZoom.Increment = new decimal(new int[] {
             5,
             0,
             0,
             65536});
-            this.numericUpDown1.Location = new System.Drawing.Point(52, 20);
-            this.numericUpDown1.Name = "numericUpDown1";
-            this.numericUpDown1.Size = new System.Drawing.Size(50, 20);
-            this.numericUpDown1.TabIndex = 15;
-            this.numericUpDown1.Value = new decimal(new int[] {
+            this.numericUpDownZoom.Location = new System.Drawing.Point(52, 20);
+            this.numericUpDownZoom.Name = "numericUpDownZoom";
+            this.numericUpDownZoom.Size = new System.Drawing.Size(50, 20);
+            this.numericUpDownZoom.TabIndex = 15;
+            this.numericUpDownZoom.Value = new decimal(new int[] {
             1,
             0,
             0,
             0});
-            this.numericUpDown1.ValueChanged += new System.EventHandler(this.numericUpDown1_ValueChanged);
+            this.numericUpDownZoom.ValueChanged += new System.EventHandler(this.numericUpDownZoom_ValueChanged);
             // 
             // groupBoxGrid
             // 
@@ -441,7 +441,7 @@ namespace PlanDemoApplication
             this.radioButtonExternalPaintingDB_2.TabIndex = 40;
             this.radioButtonExternalPaintingDB_2.Text = "Painting event (2)";
             this.radioButtonExternalPaintingDB_2.UseVisualStyleBackColor = true;
-            this.radioButtonExternalPaintingDB_2.Click += new System.EventHandler(this.buttonRefersh_Click);
+            this.radioButtonExternalPaintingDB_2.Click += new System.EventHandler(this.buttonRefresh_Click);
             // 
             // radioButtonExternalPaintingDB_1
             // 
@@ -452,7 +452,7 @@ namespace PlanDemoApplication
             this.radioButtonExternalPaintingDB_1.TabIndex = 39;
             this.radioButtonExternalPaintingDB_1.Text = "Painting event (1)";
             this.radioButtonExternalPaintingDB_1.UseVisualStyleBackColor = true;
-            this.radioButtonExternalPaintingDB_1.Click += new System.EventHandler(this.buttonRefersh_Click);
+            this.radioButtonExternalPaintingDB_1.Click += new System.EventHandler(this.buttonRefresh_Click);
             // 
             // radioButtonInternalPaintingDB
             // 
@@ -465,7 +465,7 @@ namespace PlanDemoApplication
             this.radioButtonInternalPaintingDB.TabStop = true;
             this.radioButtonInternalPaintingDB.Text = "Painting event disabled";
             this.radioButtonInternalPaintingDB.UseVisualStyleBackColor = true;
-            this.radioButtonInternalPaintingDB.Click += new System.EventHandler(this.buttonRefersh_Click);
+            this.radioButtonInternalPaintingDB.Click += new System.EventHandler(this.buttonRefresh_Click);
             // 
             // buttonSaveToFileDB
             // 
@@ -544,15 +544,15 @@ namespace PlanDemoApplication
             this.checkBoxAutoRefreshDB.UseVisualStyleBackColor = true;
             this.checkBoxAutoRefreshDB.CheckedChanged += new System.EventHandler(this.checkBoxAutoRefreshDB_CheckedChanged);
             // 
-            // buttonRefersh
+            // buttonRefresh
             // 
-            this.buttonRefersh.Location = new System.Drawing.Point(200, 19);
-            this.buttonRefersh.Name = "buttonRefersh";
-            this.buttonRefersh.Size = new System.Drawing.Size(100, 23);
-            this.buttonRefersh.TabIndex = 32;
-            this.buttonRefersh.Text = "Refresh!";
-            this.buttonRefersh.UseVisualStyleBackColor = true;
-            this.buttonRefersh.Click += new System.EventHandler(this.buttonRefersh_Click);
+            this.buttonRefresh.Location = new System.Drawing.Point(200, 19);
+            this.buttonRefresh.Name = "buttonRefresh";
+            this.buttonRefresh.Size = new System.Drawing.Size(100, 23);
+            this.buttonRefresh.TabIndex = 32;
+            this.buttonRefresh.Text = "Refresh!";
+            this.buttonRefresh.UseVisualStyleBackColor = true;
+            this.buttonRefresh.Click += new System.EventHandler(this.buttonRefresh_Click);
             // 
             // groupBoxArray
             // 
@@ -579,7 +579,7 @@ namespace PlanDemoApplication
             this.radioButtonExternalPainting.TabIndex = 36;
             this.radioButtonExternalPainting.Text = "Painting event";
             this.radioButtonExternalPainting.UseVisualStyleBackColor = true;
-            this.radioButtonExternalPainting.Click += new System.EventHandler(this.buttonRefersh_Click);
+            this.radioButtonExternalPainting.Click += new System.EventHandler(this.buttonRefresh_Click);
             // 
             // radioButtonInternalPainting
             // 
@@ -592,7 +592,7 @@ namespace PlanDemoApplication
             this.radioButtonInternalPainting.TabStop = true;
             this.radioButtonInternalPainting.Text = "Painting event disabled";
             this.radioButtonInternalPainting.UseVisualStyleBackColor = true;
-            this.radioButtonInternalPainting.Click += new System.EventHandler(this.buttonRefersh_Click);
+            this.radioButtonInternalPainting.Click += new System.EventHandler(this.buttonRefresh_Click);
             // 
             // buttonSaveToFile
             // 
@@ -646,10 +646,10 @@ namespace PlanDemoApplication
             this.groupBoxCommon.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
             | System.Windows.Forms.AnchorStyles.Left)));
             this.groupBoxCommon.Controls.Add(this.label1);
-            this.groupBoxCommon.Controls.Add(this.checkBox2);
-            this.groupBoxCommon.Controls.Add(this.numericUpDown1);
-            this.groupBoxCommon.Controls.Add(this.buttonRefersh);
-            this.groupBoxCommon.Controls.Add(this.groupBox1);
+            this.groupBoxCommon.Controls.Add(this.checkBoxReadOnly);
+            this.groupBoxCommon.Controls.Add(this.numericUpDownZoom);
+            this.groupBoxCommon.Controls.Add(this.buttonRefresh);
+            this.groupBoxCommon.Controls.Add(this.groupBoxSelectMode);
             this.groupBoxCommon.Controls.Add(this.groupBoxGrid);
             this.groupBoxCommon.Location = new System.Drawing.Point(4, 371);
             this.groupBoxCommon.Name = "groupBoxCommon";
@@ -690,9 +690,9 @@ namespace PlanDemoApplication
             this.Name = "Form1";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Form1";
-            this.groupBox1.ResumeLayout(false);
-            this.groupBox1.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.numericUpDown1)).EndInit();
+            this.groupBoxSelectMode.ResumeLayout(false);
+            this.groupBoxSelectMode.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.numericUpDownZoom)).EndInit();
             this.groupBoxGrid.ResumeLayout(false);
             this.groupBoxGrid.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.numericUpDownGridY)).EndInit();
@@ -713,7 +713,7 @@ namespace PlanDemoApplication
 
 		}
         //===============================================
-        private void buttonRefersh_Click(object sender, System.EventArgs e)
+        private void buttonRefresh_Click(object sender, System.EventArgs e)
 		{
 			// Both plans are redrawn together, because the painting radio buttons of each group
 			// also call this handler.
@@ -721,28 +721,28 @@ namespace PlanDemoApplication
 			PlanControlDB1.Refresh();
 		}
         //-------------------------------------------
-        private void radioButton1_CheckedChanged(object sender, System.EventArgs e)
+        private void radioButtonSelectMode_CheckedChanged(object sender, System.EventArgs e)
 		{
             // The three radio buttons share this handler. Each one also fires it when it is
             // unchecked, so the mode is set from whichever is checked now. The DB plan then copies
             // the Array plan's mode, so both always match.
-            if (radioButton1.Checked) PlanControlArray1.ObjectSelectMode = ObjectSelectMode.None;
-            if (radioButton2.Checked) PlanControlArray1.ObjectSelectMode = ObjectSelectMode.SingleSelect;
-            if (radioButton3.Checked) PlanControlArray1.ObjectSelectMode = ObjectSelectMode.MultiSelect;
+            if (radioButtonSelectNone.Checked) PlanControlArray1.ObjectSelectMode = ObjectSelectMode.None;
+            if (radioButtonSingleSelect.Checked) PlanControlArray1.ObjectSelectMode = ObjectSelectMode.SingleSelect;
+            if (radioButtonMultiSelect.Checked) PlanControlArray1.ObjectSelectMode = ObjectSelectMode.MultiSelect;
 
             PlanControlDB1.ObjectSelectMode = PlanControlArray1.ObjectSelectMode;
         }
         //-------------------------------------------
-        private void checkBox1_CheckedChanged_1(object sender, System.EventArgs e)
+        private void checkBoxGridAlign_CheckedChanged(object sender, System.EventArgs e)
 		{
             PlanControlArray1.Grid.Align = checkBoxGridAlign.Checked;
             PlanControlDB1.Grid.Align = checkBoxGridAlign.Checked;
         }
         //-------------------------------------------
-        private void checkBox2_CheckedChanged(object sender, System.EventArgs e)
+        private void checkBoxReadOnly_CheckedChanged(object sender, System.EventArgs e)
 		{
-			PlanControlArray1.ReadOnly = checkBox2.Checked;
-			PlanControlDB1.ReadOnly = checkBox2.Checked;
+			PlanControlArray1.ReadOnly = checkBoxReadOnly.Checked;
+			PlanControlDB1.ReadOnly = checkBoxReadOnly.Checked;
 		}
         //-------------------------------------------
         private void PlanControlArray1_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
@@ -750,12 +750,12 @@ namespace PlanDemoApplication
 			MessageBox.Show("");
 		}
         //-------------------------------------------
-        private void numericUpDown1_ValueChanged(object sender, System.EventArgs e)
+        private void numericUpDownZoom_ValueChanged(object sender, System.EventArgs e)
 		{
             // Zoom is a decimal in steps of 0.5, starting at 1, converted to double for the
             // controls.
-            PlanControlArray1.Zoom = (double)numericUpDown1.Value;
-            PlanControlDB1.Zoom = (double)numericUpDown1.Value;
+            PlanControlArray1.Zoom = (double)numericUpDownZoom.Value;
+            PlanControlDB1.Zoom = (double)numericUpDownZoom.Value;
         }
         //-------------------------------------------
         private void numericUpDownGridX_ValueChanged(object sender, System.EventArgs e)
@@ -789,7 +789,7 @@ namespace PlanDemoApplication
             else
                 planControl = PlanControlDB1;
             
-            using (Form2 theControl = new Form2())
+            using (Form2 theForm = new Form2())
             {
                 // copying ...
                 Rectangle theRectangle = planControl.SelectedRectangle;
@@ -797,16 +797,16 @@ namespace PlanDemoApplication
                 // copied.
                 if (theRectangle.IsEmpty)
                     theRectangle = new Rectangle(0, 0, planControl.getActualWidth(), planControl.getActualHeight());
-                Rectangle theDestinationRectangle = new Rectangle(0, 0, theControl.pictureBox1.Size.Width, theControl.pictureBox1.Size.Height);
+                Rectangle theDestinationRectangle = new Rectangle(0, 0, theForm.pictureBox1.Size.Width, theForm.pictureBox1.Size.Height);
                 // Draws into the picture box's bitmap through a Graphics made from it. An empty
                 // clip rectangle is passed since nothing is painting on screen.
-                using (Graphics theGraphics = Graphics.FromImage(theControl.pictureBox1.Image))
-                using (PaintEventArgs theImage = new PaintEventArgs(theGraphics, Rectangle.Empty))
+                using (Graphics theGraphics = Graphics.FromImage(theForm.pictureBox1.Image))
+                using (PaintEventArgs theArgs = new PaintEventArgs(theGraphics, Rectangle.Empty))
                 {
-                    planControl.Draw(theImage, theDestinationRectangle, theRectangle);
+                    planControl.Draw(theArgs, theDestinationRectangle, theRectangle);
                 }
 
-                theControl.ShowDialog();
+                theForm.ShowDialog();
             }
         }
         //-------------------------------------------
@@ -915,7 +915,7 @@ namespace PlanDemoApplication
         {
             int theCount = 0;
             if (PlanControlArray1.getLayer("CELL") != null)
-                theCount = ((ArrayList)PlanControlArray1.getLayer("CELL")).Count;
+                theCount = PlanControlArray1.getLayer("CELL").Count;
             groupBoxArray.Text = PlanControlArray1.GetType() + " Objects:" + theCount;
         }
         //-------------------------------------------
@@ -927,9 +927,9 @@ namespace PlanDemoApplication
         //-------------------------------------------
         private void toEventLogArray(string theText, object theObject)
         {
-            PlanObject theP = theObject as PlanObject;
-            if (theP != null)
-                toEventLog(string.Format("{0} Id: {1}, Rect:{2}", theText, theP.Id, theP.Rect));
+            PlanObject thePlanObject = theObject as PlanObject;
+            if (thePlanObject != null)
+                toEventLog(string.Format("{0} Id: {1}, Rect:{2}", theText, thePlanObject.Id, thePlanObject.Rect));
         }
         //-------------------------------------------
         private void PlanControlArray1_ObjectSelected(object theSender, object theObject)
@@ -939,14 +939,14 @@ namespace PlanDemoApplication
         //-------------------------------------------
         private void PlanControlArray1_ObjectSelecting(object theSender, object theObject, CancelEventArgs e)
         {
-            PlanObject theP = theObject as PlanObject;
-            if (theP != null)
+            PlanObject thePlanObject = theObject as PlanObject;
+            if (thePlanObject != null)
             {
                 // Demo of a vetoed selection: only the object with Id "2" can never be selected.
                 // All others pass.
-                e.Cancel = theP.Id.Equals("2");
+                e.Cancel = thePlanObject.Id.Equals("2");
                 if (e.Cancel)
-                    toEventLogArray("ObjectSelecting - CANCELED! Only for this object!", theP);
+                    toEventLogArray("ObjectSelecting - CANCELED! Only for this object!", thePlanObject);
             }
         }
         //-------------------------------------------
@@ -1105,10 +1105,10 @@ namespace PlanDemoApplication
         //-------------------------------------------
         private void toEventLogDB(string theText, object theObject)
         {
-            DataRowView theP = theObject as DataRowView;
-            if (theP != null)
-                toEventLog(string.Format("{0} Id: {1}, Rect:{2}", theText, theP["Id"],
-                    new Rectangle((int) (double) theP["X"], (int) (double) theP["Y"], (int) (double)theP["W"], (int) (double) theP["H"])));
+            DataRowView theDataRow = theObject as DataRowView;
+            if (theDataRow != null)
+                toEventLog(string.Format("{0} Id: {1}, Rect:{2}", theText, theDataRow["Id"],
+                    new Rectangle((int) (double) theDataRow["X"], (int) (double) theDataRow["Y"], (int) (double)theDataRow["W"], (int) (double) theDataRow["H"])));
         }
         //-------------------------------------------
         private void PlanControlDB1_ObjectSelected(object theSender, object theObject)

@@ -107,7 +107,7 @@ namespace GalriviaPlan.Tests
                 EditInGrid(d, "W", 40);
                 Application.DoEvents();
                 Assert.Equal(0, aPaints);
-                d.Click("buttonRefersh");
+                d.Click("buttonRefresh");
                 Assert.NotEqual(0, aPaints);
             }
         }
@@ -119,7 +119,7 @@ namespace GalriviaPlan.Tests
             {
                 d.Click("buttonAdd");
                 Rectangle aRect = ((PlanObject)d.Array.getLayer("CELL")[0]).Rect;
-                d.Get<NumericUpDown>("numericUpDown1").Value = 2;
+                d.Get<NumericUpDown>("numericUpDownZoom").Value = 2;
                 foreach (PlanControl aPlan in new PlanControl[] { d.Array, d.DB })
                 {
                     Assert.Equal(new Size(1200, 800), Demo.Plan(aPlan).Size);
@@ -192,9 +192,9 @@ namespace GalriviaPlan.Tests
                 Assert.True(Shows(d.DB, aDBRect, Color.Red));
                 Assert.False(Shows(d.DB, aDBRect, Color.Black));
                 // The text's font is zoomed below one point.
-                d.Get<NumericUpDown>("numericUpDown1").Value = 0.1m;
+                d.Get<NumericUpDown>("numericUpDownZoom").Value = 0.1m;
                 Assert.True(Shows(d.DB, new Rectangle(aDBRect.X / 10, aDBRect.Y / 10, 2, 2), Color.Blue));
-                d.Get<NumericUpDown>("numericUpDown1").Value = 1;
+                d.Get<NumericUpDown>("numericUpDownZoom").Value = 1;
 
                 d.Click("radioButtonExternalPaintingDB_2");
                 Assert.False(Shows(d.DB, aDBRect, Color.Blue));

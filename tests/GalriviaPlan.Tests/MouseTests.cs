@@ -22,7 +22,7 @@ namespace GalriviaPlan.Tests
             using (Demo d = new Demo())
                 foreach (PlanControl aPlan in new PlanControl[] { d.Array, d.DB })
                 {
-                    d.Click("radioButton2");
+                    d.Click("radioButtonSingleSelect");
                     Rectangle a = d.Add(aPlan, 40, 40), b = d.Add(aPlan, 100, 40);
 
                     Demo.ClickAt(aPlan, a);
@@ -33,7 +33,7 @@ namespace GalriviaPlan.Tests
                     Assert.True(Selected(aPlan, b));
                     Assert.Contains("ObjectSelected.", d.Log);
 
-                    d.Click("radioButton3");
+                    d.Click("radioButtonMultiSelect");
                     Demo.Ctrl(true);
                     Demo.ClickAt(aPlan, a);
                     Assert.True(Selected(aPlan, a) && Selected(aPlan, b));
@@ -44,7 +44,7 @@ namespace GalriviaPlan.Tests
                     Demo.ClickAt(aPlan, b);
                     Assert.False(Selected(aPlan, a));
 
-                    d.Click("radioButton1");
+                    d.Click("radioButtonSelectNone");
                     Demo.ClickAt(aPlan, a);
                     Assert.False(Selected(aPlan, a));
                     Assert.True(Selected(aPlan, b));
@@ -101,11 +101,11 @@ namespace GalriviaPlan.Tests
                 Demo.Drag(d.Array, new Point(83, 71), new Point(116, 92));
                 Assert.Equal(new Rectangle(105, 80, 20, 20), anObject.Rect);
 
-                d.Get<CheckBox>("checkBox2").Checked = true;
+                d.Get<CheckBox>("checkBoxReadOnly").Checked = true;
                 Demo.Drag(d.Array, new Point(115, 90), new Point(200, 200));
                 Assert.Equal(new Rectangle(105, 80, 20, 20), anObject.Rect);
 
-                d.Get<CheckBox>("checkBox2").Checked = false;
+                d.Get<CheckBox>("checkBoxReadOnly").Checked = false;
                 d.Add(d.DB, 40, 40);
                 Demo.Drag(d.DB, new Point(50, 50), new Point(83, 71));
                 DataGridViewRow aRow = d.Get<DataGridView>("dataGridViewObject").Rows[0];
@@ -178,7 +178,7 @@ namespace GalriviaPlan.Tests
         {
             using (Demo d = new Demo())
             {
-                d.Get<NumericUpDown>("numericUpDown1").Value = 2;
+                d.Get<NumericUpDown>("numericUpDownZoom").Value = 2;
                 foreach (PlanControl aPlan in new PlanControl[] { d.Array, d.DB })
                 {
                     int y = aPlan == d.Array ? 60 : 80;
